@@ -1,0 +1,640 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class DiggingScript : MonoBehaviour {
+
+    void Start () 
+    {
+        GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor = 1f;
+        GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
+
+        StartCoroutine (main ());
+	}
+
+    IEnumerator main()
+    {
+        yield return new WaitForSeconds(1f);
+
+        playSound("guide_s");
+
+        yield return new WaitForSeconds (2f);
+
+        meshEnableDisable("userGuideText",false);
+
+        movingWithTime("shovel",4f,getYPos("shovel"),true,0.5f,"easeOutBack","none");
+
+        yield return new WaitForSeconds(0.5f);
+
+        GameManager.Instance.shovelCount = 1;
+
+        addScaleBtn("shovel");
+        addDrag("shovel");
+    }
+
+    public void shovel()
+    {
+        playSound("mouse_l");
+        destroyBC2D("shovel");
+        StartCoroutine (shovelAction());
+        SpriteRendererEnableDisable("ind"+GameManager.Instance.shovelCount.ToString(),false);
+    }
+
+    IEnumerator shovelAction()
+    {
+        yield return new WaitForSeconds (0.2f);
+
+        if (GameManager.Instance.shovelCount == 1) 
+        {
+            movingWithTime ("shovel", -3.4f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm1", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -3.6f, -0.4f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut1", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -3.4f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("great");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm1", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==2)
+        {
+            movingWithTime ("shovel", -1f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm1", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -1.2f, -0.4f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut2", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -1f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("yay");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm1", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==3)
+        {
+            movingWithTime ("shovel", 1.5f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm1", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", 1.35f, -0.4f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut3", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 1.5f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("victory");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm1", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==4)
+        {
+            movingWithTime ("shovel", 4.2f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound ("trovel_s");
+            meshEnableDisable ("dm1", true);
+            movingWithTime ("shovel", 4.08f, -0.4f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut4", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 4.2f, -0.05f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("welldone");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            playSound("swish");
+            meshEnableDisable ("dm1", false);
+
+            movingWithTime("shovel",4f,0.55f,true,0.3f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.3f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+
+        }
+        if (GameManager.Instance.shovelCount==5)
+        {
+            movingWithTime ("shovel", -4f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm2", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -4.1f, -1.25f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut5", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -4f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("veryNice");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm2", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==6)
+        {
+            movingWithTime ("shovel", -1.6f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm2", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -1.75f, -1.25f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut6", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -1.6f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("goodJob");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm2", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==7)
+        {
+            movingWithTime ("shovel", 1f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm2", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", 0.85f, -1.25f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut7", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 1f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("great");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm2", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==8)
+        {
+            movingWithTime ("shovel", 3.7f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm2", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", 3.55f, -1.25f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut8", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 3.7f, -0.85f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("yay");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm2", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+
+        }
+        if (GameManager.Instance.shovelCount==9)
+        {
+            movingWithTime ("shovel", -3.4f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm3", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -3.6f, -2.05f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut9", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -3.4f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("victory");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm3", false);
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==10)
+        {
+            movingWithTime ("shovel", -1.1f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm3", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", -1.23f, -2.05f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut10", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", -1.1f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("welldone");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm3", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+
+
+        }
+        if (GameManager.Instance.shovelCount==11)
+        {
+            movingWithTime ("shovel", 1.5f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm3", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", 1.35f, -2.05f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut11", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 1.5f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            playSound("task_s");
+            playSound("veryNice");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            meshEnableDisable ("dm3", false); 
+
+            playSound("swish");
+            movingWithTime("shovel",4f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            addScaleBtn("shovel");
+            addDrag("shovel");
+        }
+        if (GameManager.Instance.shovelCount==12)
+        {
+            movingWithTime ("shovel", 4.2f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm3", true);
+            playSound ("trovel_s");
+            movingWithTime ("shovel", 4.05f, -2.05f, true, 0.4f, "easeOutBack", "none");
+            yield return new WaitForSeconds (0.4f);
+            scalingWithTime ("dugOut12", 1f, 1f, true, 0.3f, "linear", "none");
+            movingWithTime ("shovel", 4.2f, -1.65f, true, 0.3f, "linear", "none");
+            yield return new WaitForSeconds (0.3f);
+            meshEnableDisable ("dm3", false); 
+            playSound("swish");
+            movingWithTime("shovel",0f,0.55f,true,0.5f,"easeOutBack","none");
+            yield return new WaitForSeconds(0.5f);
+            playSound("task_s");
+            playSound("goodJob");
+            playParticle("task_p");
+            yield return new WaitForSeconds (0.5f);
+            playSound("swish");
+            movingWithTime("shovel",6f,0.55f,true,0.5f,"easeInOutElastic","none");
+            yield return new WaitForSeconds(1f);
+            playSound("tada");
+            playSound("drumBeat");
+            playParticle("stars");
+            yield return new WaitForSeconds(2f);
+            playSound("celebration");
+            yield return new WaitForSeconds(1f);
+            playSound("swish");
+            movingWithTime("nextBtn",getXPos("nextBtn"),1.2f,true,1f,"easeOutBounce","none");
+            yield return new WaitForSeconds(1f);
+            GameObject.Find("nextBtn").AddComponent<LeftArrowEffect>();
+            buttonEnableDisable("nextBtn",true);
+        }
+        GameManager.Instance.shovelCount++;
+    }
+
+    void next()
+    {
+        playSound("btnSound");
+        playSound("btnSound");
+        Invoke("nextAction",0.5f);
+    }
+
+    void nextAction()
+    {
+        Debug.Log("Next");
+        Application.LoadLevel(9);
+    }
+
+	void Update () 
+    {
+        
+	}
+
+    float minX(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().bounds.min.x;
+    }
+
+    float minY(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().bounds.min.y;
+    }
+
+    float maxX(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().bounds.max.x;
+    }
+
+    float maxY(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().bounds.max.y;
+    }
+
+    void addDownArrow(string name)
+    {
+        GameObject.Find(name).AddComponent<DownArrowEffect>();
+    }
+
+
+    void enableDisableBC(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<BoxCollider>().enabled = flag;
+    }
+
+    void enableDisableBC2D(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<BoxCollider2D>().enabled = flag;
+    }
+
+    void destroyBtn(string Oname)
+    {
+        Destroy(GameObject.Find(Oname).GetComponent<tk2dButton>());
+    }
+
+    void changeScaleToZero(string name)
+    {
+        GameObject.Find(name).transform.localScale = new Vector2(0f,0f);
+    }
+
+    void changeScaleToOne(string name)
+    {
+        GameObject.Find(name).transform.localScale = new Vector2(1f,1f);
+    }
+
+    void addBtnEffect(string name)
+    {
+        GameObject.Find(name).AddComponent<ButtonEffect>();
+    }
+
+    void enableDisableCC(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<CapsuleCollider>().enabled = flag;
+    }
+
+    void enableDisablePC(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<PolygonCollider2D>().enabled = flag;
+    }
+
+    void moveOnPathTime(string nameOfGameObject,string pathName,float t,string easetype,string looptype)
+    {
+        iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("path",iTweenPath.GetPath(pathName),"time",t,"easetype",easetype, "looptype",looptype));
+    }
+
+    void moveOnPathSpeed(string nameOfGameObject,string pathName,float v,string easetype,string looptype)
+    {
+        iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("path",iTweenPath.GetPath(pathName),"speed",v,"easetype",easetype, "looptype",looptype));
+    }
+
+    void destroyButton(string name)
+    {
+        Destroy(GameObject.Find(name).GetComponent<tk2dButton>());
+    }
+
+    void changeText(string name,string text)
+    {
+        GameObject.Find(name).GetComponent<tk2dTextMesh>().text = text;
+    }
+
+    void changeSpriteOrder(string name,int order)
+    {
+        GameObject.Find(name).GetComponent<SpriteRenderer>().sortingOrder = order;
+    }
+
+    void addBC2D(string name)
+    {
+        GameObject.Find(name).AddComponent<BoxCollider2D>();
+    }
+
+    void addRB2D(string name)
+    {
+        GameObject.Find(name).AddComponent<Rigidbody2D>();
+    }
+
+    void destroyBC(string name)
+    {
+        Destroy(GameObject.Find(name).GetComponent<BoxCollider>());
+    }
+
+    void destroyBC2D(string name)
+    {
+        Destroy(GameObject.Find(name).GetComponent<BoxCollider2D>());
+    }
+
+    void destroyGOdrag(GameObject other)
+    {
+        Destroy(other.GetComponent<zaltanexDrag>());
+    }
+
+    void destroyGOscaleBtnEffect(GameObject other)
+    {
+        Destroy(other.GetComponent<ScaleBtnEffect>());
+    }
+
+    void destroyScaleBtn(string name)
+    {
+        Destroy(GameObject.Find(name).GetComponent<ScaleBtnEffect>());
+    }
+
+    void changeScaleOfGameObject(GameObject other,float xVal,float yVal)
+    {
+        other.transform.localScale = new Vector2(xVal,yVal);
+    }
+
+    void destroyGameObject(string name)
+    {
+        Destroy(GameObject.Find(name));
+    }
+
+    void changeParentToNull(string name)
+    {
+        GameObject.Find(name).transform.parent = null;
+    }
+
+    void changeParent(string child,string parent)
+    {
+        GameObject.Find(child).transform.parent = GameObject.Find(parent).transform;
+
+    }
+
+    float getAlpha(string name)
+    {
+        return GameObject.Find(name).GetComponent<tk2dSprite>().color.a;
+    }
+
+    float getAlphaSprite(string name)
+    {
+        return GameObject.Find(name).GetComponent<SpriteRenderer>().color.a;
+    }
+
+    float getXPos(string name)
+    {
+        return GameObject.Find(name).transform.localPosition.x;
+    }
+
+    float getXScale(string name)
+    {
+        return GameObject.Find(name).transform.localScale.x;
+    }
+
+    float getYPos(string name)
+    {
+        return GameObject.Find(name).transform.localPosition.y;
+    }
+
+    float getYScale(string name)
+    {
+        return GameObject.Find(name).transform.localScale.y;
+    }
+
+    void changeSortingOrder(string name,int order)
+    {
+        GameObject.Find(name).GetComponent<Renderer>().sortingOrder = order;
+    }
+
+    void changeColor(string name,float r,float g,float b,float a)
+    {
+        GameObject.Find(name).GetComponent<tk2dSprite>().color = new Color(r,g,b,a);
+    }
+
+    void changeColorSprite(string name,float r,float g,float b,float a)
+    {
+        GameObject.Find(name).GetComponent<SpriteRenderer>().color = new Color(r,g,b,a);
+    }
+
+    void stopItween(string name)
+    {
+        iTween.Stop(GameObject.Find(name));
+    }
+
+    void addScaleBtn(string name)
+    {
+        GameObject.Find(name).AddComponent<ScaleBtnEffect>();
+    }
+
+    void addDrag(string name)
+    {
+        GameObject.Find(name).AddComponent<zaltanexDrag>();
+    }
+
+    void changeRotation(string name,float xRot,float yRot,float zRot)
+    {
+        GameObject.Find(name).transform.localRotation = Quaternion.Euler(xRot,yRot,zRot);
+    }
+
+    void addRotation(string name,float xRot,float yRot,float zRot)
+    {
+        GameObject.Find(name).transform.Rotate(new Vector3(xRot,yRot,zRot));
+    }
+
+    void changeScale(string name,float xVal,float yVal)
+    {
+        GameObject.Find(name).transform.localScale = new Vector2(xVal,yVal);
+    }
+
+    void changePosition(string name,float xPos,float yPos)
+    {
+        GameObject.Find(name).transform.localPosition = new Vector2(xPos,yPos);
+    }
+
+    void playSound(string name)
+    {
+        GameObject.Find(name).GetComponent<AudioSource>().Play();
+    }
+
+    void stopSound(string name)
+    {
+        GameObject.Find(name).GetComponent<AudioSource>().Stop();
+    }
+
+    void playParticle(string name)
+    {
+        GameObject.Find(name).GetComponent<ParticleSystem>().Play();
+    }
+
+    void stopParticle(string name)
+    {
+        GameObject.Find(name).GetComponent<ParticleSystem>().Stop();
+    }
+
+    void movingWithTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, string easetype, string looptype)
+    {
+        iTween.MoveTo(GameObject.Find(nameOfGameObject), iTween.Hash("x", xPos, "y", yPos,"islocal",local, "time", t, "easetype", easetype, "looptype", looptype));
+    }
+
+    void scalingWithTime(string nameOfGameObject, float xVal, float yVal, bool local, float t, string easetype, string looptype)
+    {
+        iTween.ScaleTo(GameObject.Find(nameOfGameObject), iTween.Hash("x", xVal, "y",yVal, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+    }
+
+    void rotateWithTime(string nameOfGameObject, float xRot, float yRot, float zRot, bool local, float t, string easetype, string looptype)
+    {
+        iTween.RotateTo(GameObject.Find(nameOfGameObject), iTween.Hash("x", xRot, "y", yRot,"z",zRot, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+    }
+
+    void rotateWithSpeed(string nameOfGameObject, float xRot, float yRot, float zRot, bool local, float v, string easetype, string looptype)
+    {
+        iTween.RotateTo(GameObject.Find(nameOfGameObject), iTween.Hash("x", xRot, "y", yRot,"z",zRot, "islocal", local, "speed", v, "easetype", easetype, "looptype", looptype));
+    }
+
+    void buttonEnableDisable(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<tk2dButton>().enabled = flag;
+    }
+
+    void meshEnableDisable(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<MeshRenderer>().enabled = flag;
+    }
+
+    void SpriteRendererEnableDisable(string name,bool flag)
+    {
+        GameObject.Find(name).GetComponent<SpriteRenderer>().enabled = flag;
+    }
+}

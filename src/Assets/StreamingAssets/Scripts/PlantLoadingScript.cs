@@ -1,0 +1,415 @@
+using System.Collections; 
+using System.Collections.Generic; 
+using UnityEngine; 
+using UnityEngine.UI; 
+
+public class PlantLoadingScript : MonoBehaviour
+{  
+			void Start()
+				{  
+					
+				GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor=1f;						
+				GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().CurrentResolutionOverride.autoScaleMode= tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
+				StartCoroutine(main());
+				}
+			
+			IEnumerator main()
+			{
+				
+				yield return new WaitForSeconds(1f);
+				playSound("guide_s1");
+				
+				GameManager.Instance.plantCount=1;
+				yield return new WaitForSeconds(2f);
+				addScaleBtn("plant1");
+				addDrag("plant1");
+			}	
+
+	public void plants(string other)
+				{   
+					playSound("mouse_l");
+					destroyBC2D(other);
+					SpriteRendererEnableDisable("hand",false);
+				StartCoroutine(plantsAction(other));
+				}	
+			
+			IEnumerator plantsAction(string plant)
+			{   
+				
+				SpriteRendererEnableDisable(plant,false);
+				if(GameManager.Instance.plantCount<21)
+				{
+					SpriteRendererEnableDisable("p"+GameManager.Instance.plantCount.ToString(),true);
+					if(GameManager.Instance.plantCount==1||GameManager.Instance.plantCount==7||GameManager.Instance.plantCount==13||GameManager.Instance.plantCount==19)
+					{
+						playSound("great");
+					}
+					if(GameManager.Instance.plantCount==2||GameManager.Instance.plantCount==8||GameManager.Instance.plantCount==14||GameManager.Instance.plantCount==20)
+					{
+						playSound("yay");
+					}
+					if(GameManager.Instance.plantCount==3||GameManager.Instance.plantCount==9||GameManager.Instance.plantCount==15)
+					{
+						playSound("victory");
+					}
+					if(GameManager.Instance.plantCount==4||GameManager.Instance.plantCount==10||GameManager.Instance.plantCount==16)
+					{
+						playSound("welldone");
+					}
+					if(GameManager.Instance.plantCount==5||GameManager.Instance.plantCount==11||GameManager.Instance.plantCount==17)
+					{
+						playSound("veryNice");
+					}
+					if(GameManager.Instance.plantCount==6||GameManager.Instance.plantCount==12||GameManager.Instance.plantCount==18)
+					{
+						playSound("goodJob");
+					}          
+					playSound("task_s");
+					playParticle("task_p");
+				}
+
+				
+				yield return new WaitForSeconds(0.5f);
+				
+				GameManager.Instance.plantCount++;
+					if(GameManager.Instance.plantCount<21)
+					{
+					addScaleBtn("plant"+GameManager.Instance.plantCount.ToString());
+					addDrag("plant"+GameManager.Instance.plantCount.ToString());
+					}
+					if(GameManager.Instance.plantCount==21)
+					{
+					yield return new WaitForSeconds(0.5f);
+					GameManager.Instance.plantsLoaded=true;
+                    playSound("car_s");
+					movingWithTime("truck",-8f,getYPos("truck"),true,2f,"linear","none");	
+					rotateWithTime("tyre1",0,0,900,true,2f,"linear","none");
+					rotateWithTime("tyre2",0,0,900,true,2f,"linear","none");
+					yield return new WaitForSeconds(2.5f);
+					stopSound("car_s");
+					playSound("tada");
+					playSound("drumBeat");
+					playParticle("stars");
+					yield return new WaitForSeconds(3f);
+					playSound("celebration");
+					yield return new WaitForSeconds(1f);
+					playSound("swish");
+					movingWithTime("nextBtn",3.2f,getYPos("nextBtn"),true,1f,"easeOutBack","none");	
+					yield return new WaitForSeconds(1f);
+					buttonEnableDisable("nextBtn",true);
+					GameObject.Find("nextBtn").AddComponent<LeftArrowEffect>();		
+					}
+			}	
+
+			void next()
+			{  
+					playSound("btnSound");
+					Invoke("nextAction",0.5f);
+			}
+			
+			void nextAction()
+			{
+				Debug.Log("Next");
+				Application.LoadLevel(10);				
+			}
+
+		    void Update()
+			{
+			}
+
+			 float minX(string name)
+		    {
+		       return GameObject.Find(name).GetComponent<Renderer> ().bounds.min.x;
+		    }
+
+		    float minY(string name)
+		    {
+		       return GameObject.Find(name).GetComponent<Renderer> ().bounds.min.y;
+		    }
+
+		    float maxX(string name)
+		    {
+		       return GameObject.Find(name).GetComponent<Renderer> ().bounds.max.x;
+		    }
+
+		    float maxY(string name)
+		    {
+		       return GameObject.Find(name).GetComponent<Renderer> ().bounds.max.y;
+		    }
+
+		      void addDownArrow(string name)
+		    {
+		        GameObject.Find(name).AddComponent<DownArrowEffect> ();
+		    }
+
+		    void enableDisableBC(string name,bool flag)
+		    {
+		        GameObject.Find(name).GetComponent<BoxCollider>().enabled=flag; 
+		    }
+
+		    void enableDisableBC2D(string name,bool flag)
+		    {
+		        GameObject.Find(name).GetComponent<BoxCollider2D>().enabled=flag; 
+		    }
+
+		    void destroyBtn(string Oname)
+		    {
+		      GameObject.Destroy(GameObject.Find(Oname).GetComponent<tk2dButton>());
+		    }
+
+		    void changeScaleToZero(string name)
+		    {
+		         GameObject.Find(name).transform.localScale=new Vector2(0,0);
+		    }
+
+		    void changeScaleToOne(string name)
+		    {
+		         GameObject.Find(name).transform.localScale=new Vector2(1,1);
+		    }
+
+		    void addBtnEffect(string name)
+		    {
+				GameObject.Find(name).AddComponent<ButtonEffect>(); 
+		    }
+
+		    void enableDisableCC(string name,bool flag)
+		    {
+		        GameObject.Find(name).GetComponent<CapsuleCollider>().enabled=flag; 
+		    }
+
+		    void enableDisablePC(string name,bool flag)
+		    {
+		        GameObject.Find(name).GetComponent<PolygonCollider2D>().enabled=flag;
+		    }
+
+		    void moveOnPathTime(string nameOfGameObject,string pathName,float t,string easetype,string looptype)
+		       {
+		        iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("path",iTweenPath.GetPath(pathName),"time",t,"easetype",easetype,"looptype",looptype));
+		       } 
+
+		     void moveOnPathSpeed(string nameOfGameObject,string pathName,float v,string easetype,string looptype)
+		    {
+		        iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("path",iTweenPath.GetPath(pathName),"speed",v,"easetype",easetype,"looptype",looptype));
+		    }
+
+		    void destroyButton(string name)
+		    {
+		        GameObject.Destroy(GameObject.Find(name).GetComponent<tk2dButton>()); 
+		    }
+
+		    void changeText(string name,string text)
+		    {
+		        GameObject.Find(name).GetComponent<tk2dTextMesh>().text=text;     
+		    }
+
+		    void changeSpriteOrder(string name,int order)
+		    {
+		      GameObject.Find(name).GetComponent<SpriteRenderer>().sortingOrder=order; 
+		    }
+
+		   void addBC2D(string name)
+		    {
+		    GameObject.Find(name).AddComponent<BoxCollider2D> ();  
+		    }
+
+		    void addRB2D(string name)
+		    {
+		    GameObject.Find(name).AddComponent<Rigidbody2D> ();  
+		    }
+
+		    void destroyBC(string name)
+		    {
+		        GameObject.Destroy(GameObject.Find(name).GetComponent<BoxCollider>());
+		    }
+
+		     void destroyBC2D(string name)
+		    {
+		        GameObject.Destroy(GameObject.Find(name).GetComponent<BoxCollider2D>());
+		    }
+
+		    void destroyGOdrag(GameObject other)
+		    {
+		       GameObject.Destroy(other.GetComponent<wfgDrag>());
+		    }
+
+		    void destroyGOscaleBtnEffect(GameObject other)
+		    {
+		        GameObject.Destroy(other.GetComponent<ScaleBtnEffect>());
+		    }
+
+			void destroyScaleBtn(string name)
+			{
+				  GameObject.Destroy(GameObject.Find(name).GetComponent<ScaleBtnEffect>());
+			}
+
+		    void changeScaleOfGameObject(GameObject other,float xVal,float yVal)
+		    {
+		       other.transform.localScale=new Vector2(xVal,yVal);
+		    }
+
+		    void destroyGameObject(string name)
+		    {
+		      GameObject.Destroy(GameObject.Find(name)); 
+		    }
+
+		     void changeParentToNull(string name)
+		    {
+		       GameObject.Find(name).transform.parent=null;
+		    }
+
+		     void changeParent(string child,string parent)
+		    {
+		       GameObject.Find(child).transform.parent=GameObject.Find(parent).transform;
+		    }
+
+		     float getAlpha(string name)
+		    {
+		     return  GameObject.Find(name).GetComponent<tk2dSprite>().color.a;
+		    }
+
+		       float getAlphaSprite(string name)
+		    {
+		     return  GameObject.Find(name).GetComponent<SpriteRenderer>().color.a;
+		    }
+
+		    float getXPos(string name)
+		    {
+		       return GameObject.Find(name).transform.localPosition.x;
+		    }
+
+		    float getXScale(string name)
+		    {
+		    return GameObject.Find(name).transform.localScale.x;
+		    }
+
+		    float getYPos(string name)
+		    {
+		       return GameObject.Find(name).transform.localPosition.y;
+		    }
+
+		    float getYScale(string name)
+		    {
+		    return GameObject.Find(name).transform.localScale.y;
+		    }
+
+		     void changeSortingOrder(string name,int order)
+		    {
+		      GameObject.Find(name).GetComponent<Renderer>().sortingOrder=order;
+		    }
+
+		    void changeColor(string name,float r,float g,float b,float a)
+		    {
+		    GameObject.Find(name).GetComponent<tk2dSprite>().color=new Color(r,g,b,a);
+		    }
+
+		    void changeColorSprite(string name,float r,float g,float b,float a)
+		    {
+		    GameObject.Find(name).GetComponent<SpriteRenderer>().color=new Color(r,g,b,a);
+		    }
+
+		      void stopItween(string name)
+		    {
+		       iTween.Stop(GameObject.Find(name)); 
+		    }
+
+		   void addScaleBtn(string name)
+		    {
+		       GameObject.Find(name).AddComponent<ScaleBtnEffect> ();
+		    }
+
+		      void addDrag(string name)
+		    {
+		       GameObject.Find(name).AddComponent<wfgDrag> ();
+		    }
+
+		      void changeRotation(string name,float xRot,float yRot,float zRot)
+		    {
+		       GameObject.Find(name).transform.localRotation=Quaternion.Euler(xRot,yRot,zRot);
+		    }
+
+		    void addRotation(string name,float xRot,float yRot,float zRot)
+		    {
+		        GameObject.Find(name).transform.Rotate(new Vector3(xRot,yRot,zRot));
+		    }
+
+		    void changeScale(string name,float xVal,float yVal)
+		    {
+		      GameObject.Find(name).transform.localScale=new Vector2(xVal,yVal);
+		    }
+
+		    void changePosition(string name,float xPos,float yPos)
+			{
+		        GameObject.Find(name).transform.localPosition=new Vector2(xPos,yPos);
+		    }
+
+		    void playSound(string name)
+		    {
+		    GameObject.Find(name).GetComponent<AudioSource>().Play(); 
+		    }
+		 
+		 	void stopSound(string name)
+		    {
+		    GameObject.Find(name).GetComponent<AudioSource>().Stop(); 
+		    }
+
+		    void playParticle(string name)
+		    {
+		        GameObject.Find(name).GetComponent<ParticleSystem> ().Play ();
+		    }
+
+		     void stopParticle(string name)
+		    {
+		        GameObject.Find(name).GetComponent<ParticleSystem> ().Stop ();
+		    }
+
+		     void movingWithDelayedSpeed(string nameOfGameObject,float xPos,float yPos,bool local,float v,float dt,string easetype,string looptype)
+		    {
+			    iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos,"y",yPos,"islocal",local,"speed",v,"easetype",easetype,"looptype",looptype));
+		    }
+
+		     void movingWithSpeed(string nameOfGameObject,float xPos,float yPos,bool local,float v,string easetype,string looptype)
+		    {
+			    iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos,"y",yPos,"islocal",local,"speed",v,"easetype",easetype,"looptype",looptype));
+		    }
+
+		    void movingWithDelayedTime(string nameOfGameObject,float xPos,float yPos,bool local,float t,float dt,string easetype,string looptype)
+		    {
+		      iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos,"y",yPos,"islocal",local,"time",t,"easetype",easetype,"looptype",looptype));
+		    }
+
+		     void movingWithTime(string nameOfGameObject,float xPos,float yPos,bool local,float t,string easetype,string looptype)
+		    {
+			    iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos,"y",yPos,"islocal",local,"time",t,"easetype",easetype,"looptype",looptype));
+		    } 
+
+		     void scalingWithTime(string nameOfGameObject,float xVal,float yVal,bool local,float t,string easetype,string looptype)
+		    {
+			    iTween.ScaleTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xVal,"y",yVal,"islocal",local,"time",t,"easetype",easetype,"looptype",looptype));
+		    }
+
+		    void rotateWithTime(string nameOfGameObject,float xRot,float yRot,float zRot,bool local,float t,string easetype,string looptype)
+		    {
+			    iTween.RotateTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xRot,"y",yRot,"z",zRot,"islocal",local,"time",t,"easetype",easetype,"looptype",looptype));
+		    }
+
+		    void rotateWithSpeed(string nameOfGameObject,float xRot,float yRot,float zRot,bool local,float v,string easetype,string looptype)
+		    {
+			    iTween.RotateTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xRot,"y",yRot,"z",zRot,"islocal",local,"speed",v,"easetype",easetype,"looptype",looptype));
+		    }
+		    
+		    void buttonEnableDisable(string name,bool flag)
+		    {
+		        GameObject.Find(name).GetComponent<tk2dButton>().enabled=flag;
+			}
+
+		    void meshEnableDisable(string name,bool flag)
+			{
+		        GameObject.Find(name).GetComponent<MeshRenderer>().enabled=flag;
+			}
+
+		    void SpriteRendererEnableDisable(string name,bool flag)
+			{
+		        GameObject.Find(name).GetComponent<SpriteRenderer>().enabled=flag;
+			}
+
+}

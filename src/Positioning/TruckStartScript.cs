@@ -1,0 +1,390 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+public class TruckStartScript : MonoBehaviour {
+	bool isParked;
+	bool isDriving;
+	bool isNeutral;
+	bool isReversing;
+	float mySpeed;
+	// Use this for initialization
+	void Start () {
+		Invoke ("playGuideS1", 1f);
+		GameObject.Find ("tk2dCamera").GetComponent<tk2dCamera> ().ZoomFactor = 1f;
+		GameObject.Find ("tk2dCamera").GetComponent<tk2dCamera> ().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
+	}
+	void playGuideS1()
+	{
+		playSound ("guide_s1");
+	}
+	void playGuideS2()
+	{
+		playSound ("guide_s2");
+	}
+	void park()
+	{
+		GameObject.Find ("car_s").GetComponent<AudioSource> ().Pause ();
+		playSound ("gearShift");
+		Invoke ("playGuideS1", 1f);
+		isParked = isNeutral = true;
+		isDriving = isReversing = false;
+		SpriteRendererEnableDisable ("parkGear", true);
+		SpriteRendererEnableDisable ("reverseGear", false);
+		SpriteRendererEnableDisable ("driveGear", false);
+		SpriteRendererEnableDisable ("neutralGear", false);
+		GameObject.Find ("Slider").GetComponent<Slider> ().interactable = false;
+	}
+	void drive()
+	{
+		playSound ("gearShift");
+		Invoke ("playGuideS2", 1f);
+		isDriving = true;
+		isParked = isReversing = isNeutral = false;
+		SpriteRendererEnableDisable ("parkGear", false);
+		SpriteRendererEnableDisable ("reverseGear", false);
+		SpriteRendererEnableDisable ("driveGear", true);
+		SpriteRendererEnableDisable ("neutralGear", false);
+		if (!GameObject.Find ("Slider").GetComponent<Slider> ().IsInteractable ()) {
+			GameObject.Find ("Slider").GetComponent<Slider> ().interactable = true;
+		}
+		GameObject.Find ("Slider").GetComponent<Slider> ().value = 0f;
+	}
+	void neutral()
+	{
+		GameObject.Find ("car_s").GetComponent<AudioSource> ().Pause ();
+		playSound ("gearShift");
+		Invoke ("playGuideS1", 1f);
+		isNeutral = isParked = true;
+		isReversing = isDriving = false;
+		SpriteRendererEnableDisable ("parkGear", false);
+		SpriteRendererEnableDisable ("reverseGear", false);
+		SpriteRendererEnableDisable ("driveGear", false);
+		SpriteRendererEnableDisable ("neutralGear", true);
+		GameObject.Find ("Slider").GetComponent<Slider> ().interactable = false;
+	}
+	void reverse()
+	{
+		playSound ("gearShift");
+		Invoke ("playGuideS1", 1f);
+		isReversing = true;
+		isParked = isDriving = isNeutral = false;
+		SpriteRendererEnableDisable ("parkGear", false);
+		SpriteRendererEnableDisable ("reverseGear", true);
+		SpriteRendererEnableDisable ("driveGear", false);
+		SpriteRendererEnableDisable ("neutralGear", false);
+		GameObject.Find ("Slider").GetComponent<Slider> ().interactable = true;
+		GameObject.Find ("Slider").GetComponent<Slider> ().value = 0f;
+	}
+	public void slider()
+	{
+		mySpeed = GameObject.Find ("Slider").GetComponent<Slider> ().value;
+	}
+	public void truckMoveAway()
+	{
+		isNeutral = true;
+		isParked = true;
+		changeParentToNull ("tk2dCamera");
+		changeScaleToZero ("gearBox");
+		StartCoroutine (truckMovingAway ());
+	}
+	IEnumerator truckMovingAway()
+	{
+		playSound ("car_s1");
+		movingWithSpeed ("truck", -37f, getYPos ("truck"), true, mySpeed,"linear","none");
+		rotateWithSpeed ("tyre1", 0, 0, 1500, true, mySpeed * 80, "linear", "loop");
+		rotateWithSpeed ("tyre2", 0, 0, 1500, true, mySpeed * 80, "linear", "loop");
+		yield return new WaitForSeconds (5f);
+		stopSound ("car_s1");
+		playSound ("task_s");
+		playParticle ("task_p");
+		yield return new WaitForSeconds (1f);
+		playSound ("tada");
+		playSound ("drumBeat");
+		playParticle ("stars");
+		yield return new WaitForSeconds (2f);
+		playSound ("celebration");
+		yield return new WaitForSeconds (1f);
+		playSound ("swish");
+		SpriteRendererEnableDisable ("nextBtn", true);
+		movingWithTime ("nextBtn", getXPos ("nextBtn"), 1.8f, true, 1f, "easeOutBounce", "none");
+		yield return new WaitForSeconds (1f);
+		GameObject.Find ("nextBtn").GetComponent<LeftArrowEffect> ().enabled = true;
+		buttonEnableDisable ("nextBtn", true);
+	}
+	void next()
+	{
+		GameManager.Instance.nextLevel = 10;
+		playSound ("btnSound");
+		Invoke ("nextAction", 0.5f);
+	}
+	void nextAction()
+	{
+		Debug.Log ("Next");
+		Application.LoadLevel (20);
+	}
+	void Update()
+	{
+		GameObject.Find("car_s").GetComponent<AudioSource>().volume=mySpeed/3;
+		if (!isParked||!isNeutral) {	
+			if (getXPos ("truck") >= 1.9f || getXPos ("truck") <= -26f) {
+				isParked = isNeutral = true;
+				if (getXPos ("truck") >= 1.9f) {
+					changePosition ("truck", 1.8f, getYPos ("truck"));
+				}
+				if (getXPos ("truck") <= -26f) {
+					changePosition ("truck", -25.5f, getYPos ("truck"));
+				}
+			}
+		}
+		if (!isParked || !isNeutral) {
+			if (!GameObject.Find ("car_s").GetComponent<AudioSource> ().isPlaying) {
+				playSound ("car_s");
+			}
+
+			if (isDriving) {
+				GameObject.Find ("truck").transform.Translate (Vector3.left * Time.deltaTime * mySpeed);
+				GameObject.Find ("tyre1").transform.Rotate (0, 0, mySpeed * 80 * Time.deltaTime);
+				GameObject.Find ("tyre2").transform.Rotate (0, 0, mySpeed * 80 * Time.deltaTime);
+			}
+			if (isReversing) {
+				GameObject.Find ("truck").transform.Translate (Vector3.right * Time.deltaTime* mySpeed);
+				GameObject.Find ("tyre1").transform.Rotate (0, 0, mySpeed * -80 * Time.deltaTime);
+				GameObject.Find ("tyre2").transform.Rotate (0, 0, mySpeed * -80 * Time.deltaTime);
+			}
+		} else {
+			GameObject.Find ("car_s").GetComponent<AudioSource> ().Pause ();
+		}
+
+	}
+	#region hepler function
+	float minX(string name)
+	{
+		return GameObject.Find (name).GetComponent<Renderer> ().bounds.min.x;
+	}
+	float minY(string name)
+	{
+		return GameObject.Find (name).GetComponent<Renderer> ().bounds.min.y;
+	}
+	float maxX(string name)
+	{
+		return GameObject.Find (name).GetComponent<Renderer> ().bounds.max.x;
+	}
+	float maxY(string name)
+	{
+		return GameObject.Find (name).GetComponent<Renderer> ().bounds.max.y;
+	}
+	void addDownArrow(string name)
+	{
+		GameObject.Find (name).AddComponent<DownArrowEffect> ();
+	}
+	void enableDisableBC(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<BoxCollider> ().enabled = flag;
+	}
+	void enableDisableBC2D(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<BoxCollider2D> ().enabled = flag;
+	}
+	void destroyBtn(string Oname)
+	{
+		Destroy (GameObject.Find (Oname).GetComponent<tk2dButton> ());
+	}
+	void changeScaleToZero(string name)
+	{
+		GameObject.Find (name).transform.localScale = new Vector2 (0, 0);
+	}
+	void changeScaleToOne(string name)
+	{
+		GameObject.Find (name).transform.localScale = new Vector2 (1, 1);
+	}
+	void addBtnEffect(string name)
+	{
+		GameObject.Find (name).AddComponent<ButtonEffect> ();
+	}
+	void enableDisableCC(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<CapsuleCollider> ().enabled = flag;
+	}
+	void enableDisablePC(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<PolygonCollider2D> ().enabled = flag;
+	}
+	void moveOnPathTime(string nameOfGameObject,string pathName,float t,string easetype,string looptype)
+	{
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("path",iTweenPath.GetPath (pathName),"time",t,"easetype",easetype,"looptype",looptype));
+	}
+	void moveOnPathSpeed(string nameOfGameObject,string pathName,float v,string easetype,string looptype)
+	{
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("path",iTweenPath.GetPath (pathName),"speed",v,"easetype",easetype,"looptype",looptype));
+	}
+	void destroyButton(string name)
+	{
+		Destroy (GameObject.Find (name).GetComponent<tk2dButton> ());
+	}
+	void changeText(string name,string text)
+	{
+		GameObject.Find (name).GetComponent<tk2dTextMesh> ().text = text;
+	}
+	void changeSpriteOrder(string name,int order)
+	{
+		GameObject.Find (name).GetComponent<SpriteRenderer> ().sortingOrder = order;
+	}
+	void addBC2D(string name)
+	{
+		GameObject.Find (name).AddComponent<BoxCollider2D> ();
+	}
+	void addRB2D(string name)
+	{
+		GameObject.Find (name).AddComponent<Rigidbody2D> ();
+	}
+	void destroyBC(string name)
+	{
+		Destroy (GameObject.Find (name).GetComponent<BoxCollider> ());
+	}
+	void destroyBC2D(string name)
+	{
+		Destroy (GameObject.Find (name).GetComponent<BoxCollider2D> ());
+	}
+	void destroyGOdrag(GameObject other)
+	{
+		Destroy (other.GetComponent<wfgDrag>());
+	}
+	void destroyGOscaleBtnEffect(GameObject other)
+	{
+		Destroy (other.GetComponent<ScaleBtnEffect> ());
+
+	}
+	void destroyScaleBtn(string name)
+	{
+		Destroy (GameObject.Find (name).GetComponent<ScaleBtnEffect> ());
+	}
+	void changeScaleOfGameObject(GameObject other,float xVal,float yVal)
+	{
+		other.transform.localScale = new Vector2 (xVal, yVal);
+	}
+	void destroyGameObject(string name)
+	{
+		Destroy (GameObject.Find (name));
+	}
+	void changeParentToNull(string name)
+	{
+		GameObject.Find (name).transform.parent = null;
+	}
+	void changeParent(string child,string parent)
+	{
+		GameObject.Find (child).transform.parent = GameObject.Find (parent).transform;
+	}
+	float getAlpha(string name)
+	{
+		return (GameObject.Find (name).GetComponent<tk2dSprite> ().color.a);
+	}
+	float getAlphaSprite(string name)
+	{
+		return (GameObject.Find (name).GetComponent<SpriteRenderer> ().color.a);
+	}
+	float getXPos(string name)
+	{
+		return (GameObject.Find (name).transform.localPosition.x);
+	}
+	float getXScale(string name)
+	{
+		return (GameObject.Find (name).transform.localScale.x);
+	}
+	float getYPos(string name)
+	{
+		return (GameObject.Find (name).transform.localPosition.y);
+	}
+	float getYScale(string name)
+	{
+		return (GameObject.Find (name).transform.localScale.y);
+	}
+	void changeSortingOrder(string name,int order)
+	{
+		GameObject.Find (name).GetComponent<Renderer> ().sortingOrder = order;
+	}
+	void changeColor(string name,float r,float g,float b,float a)
+	{
+		GameObject.Find (name).GetComponent<tk2dSprite> ().color = new Color (r, g, b, a);
+	}
+	void changeColorSprite(string name,float r,float g,float b,float a)
+	{
+		GameObject.Find (name).GetComponent<SpriteRenderer> ().color = new Color (r, g, b, a);
+	}
+	void stopItween(string name)
+	{
+		iTween.Stop (GameObject.Find (name));
+	}
+	void addScaleBtn(string name)
+	{
+		GameObject.Find (name).AddComponent<ScaleBtnEffect> ();
+	}
+	void addDrag(string name)
+	{
+		GameObject.Find (name).AddComponent<wfgDrag> ();
+	}
+	void changeRotation(string name,float xRot,float yRot,float zRot)
+	{
+		GameObject.Find (name).transform.localRotation = Quaternion.Euler (xRot, yRot, zRot);
+	}
+	void addRotation(string name,float xRot,float yRot,float zRot)
+	{
+		GameObject.Find (name).transform.Rotate (new Vector3 (xRot, yRot, zRot));
+	}
+	void changeScale(string name,float xVal,float yVal)
+	{
+		GameObject.Find (name).transform.localScale = new Vector2 (xVal, yVal);
+	}
+	void changePosition(string name,float xPos,float yPos)
+	{
+		GameObject.Find (name).transform.localPosition = new Vector2 (xPos, yPos);
+	}
+	void playSound(string name)
+	{
+		GameObject.Find (name).GetComponent<AudioSource> ().Play ();
+	}
+	void stopSound(string name)
+	{
+		GameObject.Find (name).GetComponent<AudioSource> ().Stop ();
+	}
+	void playParticle(string name)
+	{
+		GameObject.Find (name).GetComponent<ParticleSystem> ().Play ();
+	}
+	void stopParticle(string name)
+	{
+		GameObject.Find (name).GetComponent<ParticleSystem> ().Stop ();
+	}
+	void movingWithSpeed(string nameOfGameObject,float xPos,float yPos,bool local,float v,string easetype,string looptype)
+	{
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local,"speed",v,"easetype",easetype,"looptype",looptype));
+	}
+	void movingWithTime(string nameOfGameObject,float xPos,float yPos,bool local,float t,string easetype,string looptype)
+	{
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local,"time",t,"easetype",easetype,"looptype",looptype));
+	}
+	void scalingWithTime(string nameOfGameObject,float xVal,float yVal,bool local,float t,string easetype,string looptype)
+	{
+		iTween.ScaleTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xVal, "y", yVal, "islocal", local,"time",t,"easetype",easetype,"looptype",looptype));
+	}
+	void rotateWithTime(string nameOfGameObject,float xRot,float yRot,float zRot,bool local,float t,string easetype,string looptype)
+	{
+		iTween.RotateTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xRot, "y", yRot,"z",zRot, "islocal", local,"time",t,"easetype",easetype,"looptype",looptype));
+	}
+	void rotateWithSpeed(string nameOfGameObject,float xRot,float yRot,float zRot,bool local,float v,string easetype,string looptype)
+	{
+		iTween.RotateTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xRot, "y", yRot,"z",zRot, "islocal", local,"speed",v,"easetype",easetype,"looptype",looptype));
+	}
+	void buttonEnableDisable(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<tk2dButton> ().enabled = flag;
+	}
+	void meshEnableDisable(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<MeshRenderer> ().enabled = flag;
+	}
+	void SpriteRendererEnableDisable(string name,bool flag)
+	{
+		GameObject.Find (name).GetComponent<SpriteRenderer> ().enabled = flag;
+	}
+	#endregion
+}

@@ -1,0 +1,481 @@
+using UnityEngine;
+using System.Collections;
+
+public class MelonUnloadingScript : MonoBehaviour {
+
+	string shape;
+	int sounds = 0;
+
+	// Use this for initialization
+	void Start () {
+		shape = GameManager.Instance.shape;
+		for (int i = 1; i < 13; i++) {
+			SpriteRendererEnableDisable (shape [0] + "m" + i, true);
+		}
+		for (int i = 1; i < 9; i++) {
+			rotateWithSpeed ("gear" +i, 0f, 0f, 3000f,true, 200f, "linear", "loop");
+		}
+		GameObject.Find ("tk2dCamera").GetComponent<tk2dCamera> ().ZoomFactor = 1f;
+		GameObject.Find ("tk2dCamera").GetComponent<tk2dCamera> ().CurrentResolutionOverride.autoScaleMode = tk2dCameraResolutionOverride.AutoScaleMode.StretchToFit;
+		StartCoroutine (main ());
+	}
+
+	IEnumerator main ()
+	{
+		yield return new WaitForSeconds (1f);
+		playSound ("truck_s");
+		movingWithTime ("truck", 0f, getYPos ("truck"), true, 3f, "linear", "none");
+		for (int i = 1; i < 5; i++) {
+			rotateWithTime ("tyre" + i, 0f, 0f, -1100f, true, 3f, "linear", "none");
+		}
+		yield return new WaitForSeconds (3f);
+		movingWithTime ("tk2dCamera", 8.8f, getYPos ("tk2dCamera"), true, 1.5f, "linear", "none");
+		movingWithTime ("truck", 3.7f, getYPos ("truck"), true, 1.5f, "linear", "none");
+		for (int i = 1; i < 5; i++) {
+			rotateWithTime ("tyre" + i, 0f, 0f, -550f, true, 1.5f, "linear", "none");
+		}
+		yield return new WaitForSeconds (1.5f);
+		stopSound ("truck_s");
+		playSound ("guide_s1");
+		yield return new WaitForSeconds (2f);
+		playSound ("ding");
+		playSound ("task_s");
+		playParticle ("task_p");
+		GameManager.Instance.melonCount = 12;
+		addScaleBtn (shape [0] + "m" + GameManager.Instance.melonCount);
+		addDrag (shape [0] + "m" + GameManager.Instance.melonCount);
+	}
+
+	public void moveAway (string melon) {
+		playSound ("mouse_l");
+		iTween.MoveTo (GameObject.Find (melon), iTween.Hash (
+			"x", 0.2f, 
+			"islocal", true, 
+			"time", 2f, 
+			"easetype", iTween.EaseType.linear, 
+			"oncomplete", "addDragToNext", 
+			"oncompletetarget", this.gameObject,
+			"oncompleteparams", GameObject.Find(melon)
+		));
+	}
+
+	
+	void addDragToNext (GameObject other)
+	{
+		if(GameManager.Instance.melonCount == 1 || GameManager.Instance.melonCount == 7)
+		{
+			playSound ("great");
+		}
+		if(GameManager.Instance.melonCount == 2 || GameManager.Instance.melonCount == 8)
+		{
+			playSound ("yay");
+		}
+		if(GameManager.Instance.melonCount == 3 || GameManager.Instance.melonCount == 9)
+		{
+			playSound ("victory");
+		}
+		if(GameManager.Instance.melonCount == 4 || GameManager.Instance.melonCount == 10)
+		{
+			playSound ("welldone");
+		}
+		if(GameManager.Instance.melonCount == 5 || GameManager.Instance.melonCount == 11)
+		{
+			playSound ("veryNice");
+		}
+		if(GameManager.Instance.melonCount == 6 || GameManager.Instance.melonCount == 12)
+		{
+			playSound ("goodJob");
+		}
+		playSound ("task_s");
+		playParticle ("task_p");
+		GameManager.Instance.melonCount--;
+		Destroy (other);
+		if (GameManager.Instance.melonCount > 0) {
+			addDrag (shape [0] + "m" + GameManager.Instance.melonCount);
+			addScaleBtn (shape [0] + "m" + GameManager.Instance.melonCount);
+		} else {
+			StartCoroutine (celebration ());
+		}
+
+	}
+
+	IEnumerator celebration ()
+	{
+		yield return new WaitForSeconds (0.5f);
+		playSound ("tada");
+		playSound ("drumBeat");
+		playParticle ("stars");
+		yield return new WaitForSeconds (2f);
+		playSound ("celebration");
+		yield return new WaitForSeconds (1f);
+		playSound ("swish");
+		movingWithTime ("nextBtn", 12.5f, 1.2f,true, 1, "easeOutBack", "none");
+		yield return new WaitForSeconds (1f);
+		buttonEnableDisable ("nextBtn", true);
+		GameObject.Find ("nextBtn").AddComponent<LeftArrowEffect> ();
+	}
+
+	void next()
+	{
+		playSound ("btnSound");
+		Invoke ("nextAction", 0.5f);
+	}
+
+	void nextAction()
+	{
+		Debug.Log ("Next");
+		Application.LoadLevel (17);
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	float minX(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().bounds.min.x;
+	}
+	
+	float minY(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().bounds.min.y;
+	}
+	
+	float maxX(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().bounds.max.x;
+	}
+	
+	float maxY(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().bounds.max.y;
+	}
+	
+	void addDownArrow(string name)
+	{
+		GameObject.Find (name).AddComponent<DownArrowEffect> ();
+	}
+	
+	void enableDisableBC(string name, bool flag)
+	{
+		GameObject.Find(name).GetComponent<BoxCollider>().enabled = flag;
+	}
+	
+	void enableDisableBC2D(string name, bool flag)
+	{
+		GameObject.Find(name).GetComponent<BoxCollider2D>().enabled = flag;
+	}
+	
+	void destroyBtn(string Oname)
+	{
+		Destroy(GameObject.Find(Oname).GetComponent<tk2dButton>());
+	}
+	
+	void changeScaleToZero(string name)
+	{
+		GameObject.Find(name).transform.localScale = new Vector2(0f, 0f);
+	}
+	
+	void changeScaleToOne(string name)
+	{
+		GameObject.Find(name).transform.localScale = new Vector2(1f, 1f);
+	}
+	
+	void addBtnEffect(string name)
+	{
+		GameObject.Find (name).AddComponent<ButtonEffect> ();
+	}
+	
+	void enableDisableCC(string name, bool flag)
+	{
+		GameObject.Find(name).GetComponent<CapsuleCollider>().enabled = flag;
+	}
+	
+	void enableDisablePC(string name, bool flag)
+	{
+		GameObject.Find(name).GetComponent<PolygonCollider2D>().enabled = flag;
+	}
+	
+	void moveOnPathTime(string nameOfGameObject, string pathName, float t, string easetype, string looptype)
+	{
+		iTween.MoveTo(GameObject.Find(nameOfGameObject), iTween.Hash("path", iTweenPath.GetPath(pathName), "time", t, "easetype", easetype, "looptype", looptype));
+	}
+	
+	void moveOnPathSpeed(string nameOfGameObject, string pathName, float v, string easetype, string looptype)
+	{
+		iTween.MoveTo(GameObject.Find(nameOfGameObject), iTween.Hash("path", iTweenPath.GetPath(pathName), "speed", v, "easetype", easetype, "looptype", looptype));
+	}
+	
+	void destroyButton(string name)
+	{
+		Destroy(GameObject.Find(name).GetComponent<tk2dButton>());
+	}
+	
+	void changeText(string name, string text)
+	{
+		GameObject.Find(name).GetComponent<tk2dTextMesh>().text = text;
+	}
+	
+	void changeSpriteOrder(string name, int order)
+	{
+		GameObject.Find(name).GetComponent<SpriteRenderer>().sortingOrder = order;
+	}
+	
+	void addBC2D(string name)
+	{
+		GameObject.Find(name).AddComponent<BoxCollider2D>();
+	}
+	
+	void addRB2D(string name)
+	{
+		GameObject.Find(name).AddComponent<Rigidbody2D>();
+	}
+	
+	void destroyBC(string name)
+	{
+		Destroy(GameObject.Find(name).GetComponent<BoxCollider>());
+	}
+	
+	void destroyBC2D(string name)
+	{
+		Destroy(GameObject.Find(name).GetComponent<BoxCollider2D>());
+	}
+	
+	void destroyGOdrag(GameObject other)
+	{
+		Destroy (other.GetComponent<wfgDrag> ());
+	}
+	
+	void destroyGOscaleBtnEffect(GameObject other)
+	{
+		Destroy(other.GetComponent<ScaleBtnEffect>());
+	}
+	
+	void destroyScaleBtn(string name)
+	{
+		Destroy(GameObject.Find(name).GetComponent<ScaleBtnEffect>());
+	}
+	
+	void changeScaleOfGameObject(GameObject other, float xVal, float yVal)
+	{
+		other.transform.localScale = new Vector2(xVal, yVal);
+	}
+	
+	void destroyGameObject(string name)
+	{
+		Destroy(GameObject.Find(name));
+	}
+	
+	void changeParentToNull(string name)
+	{
+		GameObject.Find(name).transform.parent = null;
+	}
+	
+	void changeParent(string child, string parent)
+	{
+		GameObject.Find(child).transform.parent = GameObject.Find(parent).transform;
+	}
+	
+	float getAlpha(string name)
+	{
+		return GameObject.Find(name).GetComponent<tk2dSprite>().color.a;
+	}
+	
+	float getAlphaSprite(string name)
+	{
+		return GameObject.Find(name).GetComponent<SpriteRenderer>().color.a;
+	}
+	
+	float getXPos(string name)
+	{
+		return GameObject.Find(name).transform.localPosition.x;
+	}
+	
+	float getXScale(string name)
+	{
+		return GameObject.Find(name).transform.localScale.x;
+	}
+	
+	float getYPos(string name)
+	{
+		return GameObject.Find(name).transform.localPosition.y;
+	}
+	
+	float getYScale(string name)
+	{
+		return GameObject.Find(name).transform.localScale.y;
+	}
+	
+	void changeSortingOrder(string name, int order)
+	{
+		GameObject.Find(name).GetComponent<Renderer>().sortingOrder = order;
+	}
+	
+	void changeColor(string name, float r, float g, float b, float a)
+	{
+		GameObject.Find(name).GetComponent<tk2dSprite>().color = new Color(r,g,b,a);
+	}
+	
+	void changeColorSprite(string name, float r, float g, float b, float a)
+	{
+		GameObject.Find(name).GetComponent<SpriteRenderer>().color = new Color(r, g, b, a);
+	}
+	
+	void stopItween(string name)
+	{
+		iTween.Stop(GameObject.Find(name));
+	}
+	
+	void addScaleBtn(string name)
+	{
+		GameObject.Find(name).AddComponent<ScaleBtnEffect>();
+	}
+	
+	void addDrag(string name)
+	{
+		GameObject.Find (name).AddComponent<wfgDrag> ();
+	}
+	
+	void changeRotation(string name, float xRot, float yRot, float zRot)
+	{
+		GameObject.Find(name).transform.localRotation = Quaternion.Euler(xRot, yRot, zRot);
+	}
+	
+	void addRotation(string name, float xRot, float yRot, float zRot)
+	{
+		GameObject.Find(name).transform.Rotate(new Vector3(xRot, yRot, zRot));
+	}
+	
+	void changeScale(string name, float xVal, float yVal)
+	{
+		GameObject.Find(name).transform.localScale = new Vector2(xVal, yVal);
+	}
+	
+	void changePosition(string name, float xPos, float yPos)
+	{
+		GameObject.Find(name).transform.localPosition = new Vector2(xPos, yPos);
+	}
+	
+	void playSound(string name)
+	{
+		GameObject.Find(name).GetComponent<AudioSource>().Play();
+	}
+	
+	void stopSound(string name)
+	{
+		GameObject.Find(name).GetComponent<AudioSource>().Stop();
+	}
+
+	void playParticle(string name)
+	{
+		GameObject.Find(name).GetComponent<ParticleSystem>().Play();
+	}
+	
+	void stopParticle(string name)
+	{
+		GameObject.Find(name).GetComponent<ParticleSystem>().Stop();
+	}
+	
+	void movingWithDelayedSpeed (string nameOfGameObject, float xPos, float yPos, bool local, float v, float dt, string easetype, string looptype)
+	{			
+		
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash (
+			"x", xPos, 
+			"y", yPos, 
+			"islocal", local, 
+			"speed", v, 
+			"easetype", easetype, 
+			"looptype", looptype
+		));
+	}
+	
+	void movingWithSpeed (string nameOfGameObject, float xPos, float yPos, bool local, float v, string easetype, string looptype)
+	{			
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash (
+			"x", xPos, 
+			"y", yPos, 
+			"islocal", local, 
+			"speed", v, 
+			"easetype", easetype, 
+			"looptype", looptype
+		));
+	}
+	
+	void movingWithDelayedTime (string nameOfGameObject, float xPos, float yPos, bool local, float t, float dt, string easetype, string looptype)
+	{
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash (
+			"x", xPos, 
+			"y", yPos, 
+			"islocal", local, 
+			"time", t, 
+			"easetype", easetype, 
+			"looptype", looptype
+		));
+	}
+	
+	void movingWithTime (string nameOfGameObject, float xPos, float yPos, bool local, float t, string easetype, string looptype)
+	{			
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash (
+			"x", xPos, 
+			"y", yPos, 
+			"islocal", local, 
+			"time", t, 
+			"easetype", easetype, 
+			"looptype", looptype
+		));
+	}
+	
+	
+	void scalingWithTime(string nameOfGameObject, float xVal, float yVal, bool local, float t, string easetype, string looptype)
+	{
+		iTween.ScaleTo(GameObject.Find(nameOfGameObject), iTween.Hash(
+			"x", xVal, 
+			"y", yVal, 
+			"islocal", local, 
+			"time", t, 
+			"easetype", easetype, 
+			"looptype", looptype
+		));
+	}
+	
+	void rotateWithTime(string nameOfGameObject, float xRot, float yRot, float zRot, bool local, float t, string easetype, string looptype)
+	{
+		iTween.RotateTo(GameObject.Find(nameOfGameObject), iTween.Hash(
+			"x", xRot,
+			"y", yRot,
+			"z", zRot,
+			"islocal", local,
+			"time", t,
+			"easetype", easetype,
+			"looptype", looptype
+		));
+	}
+	
+	void rotateWithSpeed(string nameOfGameObject, float xRot, float yRot, float zRot, bool local, float v, string easetype, string looptype)
+	{
+		iTween.RotateTo(GameObject.Find(nameOfGameObject), iTween.Hash(
+			"x", xRot,
+			"y", yRot,
+			"z", zRot,
+			"islocal", local,
+			"speed", v,
+			"easetype", easetype,
+			"looptype", looptype
+		));
+	}
+	
+	void buttonEnableDisable(string name, bool flag)
+	{
+		GameObject.Find (name).GetComponent<tk2dButton> ().enabled = flag;
+	}
+	
+	void meshEnableDisable(string name, bool flag)
+	{
+		GameObject.Find (name).GetComponent<MeshRenderer> ().enabled = flag;
+	}
+	
+	void SpriteRendererEnableDisable(string name, bool flag)
+	{
+		GameObject.Find (name).GetComponent<SpriteRenderer> ().enabled = flag;
+	}
+}
