@@ -469,7 +469,7 @@ public class DiggingScript : MonoBehaviour {
 
     void destroyGOdrag(GameObject other)
     {
-        Destroy(other.GetComponent<zaltanexDrag>());
+        Destroy(other.GetComponent<wfgDrag>());
     }
 
     void destroyGOscaleBtnEffect(GameObject other)
@@ -560,7 +560,7 @@ public class DiggingScript : MonoBehaviour {
 
     void addDrag(string name)
     {
-        GameObject.Find(name).AddComponent<zaltanexDrag>();
+        GameObject.Find(name).AddComponent<wfgDrag>();
     }
 
     void changeRotation(string name,float xRot,float yRot,float zRot)

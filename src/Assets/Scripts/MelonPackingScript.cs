@@ -429,7 +429,7 @@ public class MelonPackingScript : MonoBehaviour {
 
 	void destroyGOdrag(GameObject other)
 	{
-		Destroy (other.GetComponent<zaltanexDrag> ());
+		Destroy (other.GetComponent<wfgDrag> ());
 	}
 
 	void destroyGOscaleBtnEffect(GameObject other)
@@ -519,7 +519,7 @@ public class MelonPackingScript : MonoBehaviour {
 	
 	void addDrag(string name)
 	{
-		GameObject.Find(name).AddComponent<zaltanexDrag>();
+		GameObject.Find(name).AddComponent<wfgDrag>();
 	}
 	
 	void changeRotation(string name,float xRot,float yRot,float zRot)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.SocialPlatforms;
 
 public class MarketScript : MonoBehaviour {
 	// Use this for initialization
@@ -282,7 +281,7 @@ public class MarketScript : MonoBehaviour {
 	}
 
 	void destroyGOdrag(GameObject other){
-		Destroy (other.GetComponent<zaltanexDrag>());
+		Destroy (other.GetComponent<wfgDrag>());
 	}
 
 	void destroyGOscaleBtnEffect(GameObject other){
@@ -354,7 +353,7 @@ public class MarketScript : MonoBehaviour {
 	}
 
 	void addDrag(string name){
-		GameObject.Find (name).AddComponent<zaltanexDrag> ();
+		GameObject.Find (name).AddComponent<wfgDrag> ();
 	}
 
 	void changeRotation(string name, float xRot, float yRot, float zRot){

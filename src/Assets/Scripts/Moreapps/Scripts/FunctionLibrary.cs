@@ -69,7 +69,7 @@ public partial class CoveringScript : MonoBehaviour {
 		Destroy (GameObject.Find (name).GetComponent<BoxCollider2D>());
 	}
 	private void destroyGOdrag(GameObject other){
-		Destroy(other.GetComponent<zaltanexDrag>());
+		Destroy(other.GetComponent<wfgDrag>());
 	}
 	private void destroyGOscaleBtnEffect(GameObject other){
 		Destroy(other.GetComponent<ScaleBtnEffect>());
@@ -123,7 +123,7 @@ public partial class CoveringScript : MonoBehaviour {
 		GameObject.Find(name).AddComponent<ScaleBtnEffect>();
 	}
 	private void addDrag(string name){
-		GameObject.Find(name).AddComponent<zaltanexDrag>();
+		GameObject.Find(name).AddComponent<wfgDrag>();
 	}
 	private void changeRotation(string name, float xRot, float yRot, float zRot){
 		GameObject.Find(name).transform.localRotation = Quaternion.Euler(xRot,yRot,zRot);
