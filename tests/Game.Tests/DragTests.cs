@@ -42,4 +42,22 @@ public class DragTests
 		Assert.True(GameManager.Instance.isDraging);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void ScaleBtnEffect_TheShovelsNextRoundPulsesAroundItsFirstScale()
+	{
+		GameObject root = Play.Level(4);
+		Engine.Run(2.1f);
+		root.SendMessage("shovel");
+		Engine.Run(2.7f);
+		Assert.Equal(2, GameManager.Instance.shovelCount);
+		float largest = 0f;
+		for (int i = 0; i < 60; i++)
+		{
+			Engine.Frame(Play.Frame);
+			largest = System.Math.Max(largest, GameObject.Find("shovel").transform.localScale.x);
+		}
+		Assert.InRange(largest, 1.09f, 1.1001f);
+		Assert.Empty(Engine.Errors);
+	}
 }
