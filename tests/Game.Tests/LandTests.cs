@@ -3,14 +3,6 @@ using Xunit;
 
 public class LandTests
 {
-	// A sprite the level's scene holds hidden until the game shows it.
-	static GameObject Hidden(string name, string tag = "Untagged")
-	{
-		GameObject o = Play.Scene(name, tag);
-		o.AddComponent<SpriteRenderer>().enabled = false;
-		return o;
-	}
-
 	static bool Shown(string name)
 	{
 		return GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
@@ -55,8 +47,8 @@ public class LandTests
 		GameManager.Instance.landMaintainTasks = 3;
 		Application.LoadLevel(2);
 		Engine.Frame(0f);
-		Hidden("plantRemoveDone");
-		Hidden("landBalanceDone");
+		Play.Hidden("plantRemoveDone");
+		Play.Hidden("landBalanceDone");
 		Engine.Run(4f);
 		Assert.True(Shown("plantRemoveDone") && Shown("landBalanceDone"));
 		Assert.InRange(GameObject.Find("lOutline").GetComponent<SpriteRenderer>().color.a, 0.5f, 0.99f);
@@ -84,7 +76,7 @@ public class LandTests
 			SwipeTest test = plant.AddComponent<SwipeTest>();
 			test.swipeControls = swipe;
 			swipe.enabled = test.enabled = i == 1;
-			Hidden("ind" + i);
+			Play.Hidden("ind" + i);
 		}
 		GameObject trigger = Play.Scene("trigger");
 		trigger.AddComponent<DestroyPlants>();
@@ -146,7 +138,7 @@ public class LandTests
 		GameObject root = Play.Level(4);
 		for (int i = 1; i <= 5; i++)
 		{
-			Hidden("fill" + i);
+			Play.Hidden("fill" + i);
 		}
 		Engine.Run(2.1f);
 		Assert.Equal(1, GameManager.Instance.shovelCount);

@@ -3,14 +3,7 @@ using Xunit;
 
 public class MelonTests
 {
-	// A sprite the scene holds hidden, and a button it holds switched off.
-	static SpriteRenderer Hidden(string name, string tag = "Untagged")
-	{
-		SpriteRenderer sprite = Play.Scene(name, tag).GetComponent<SpriteRenderer>();
-		sprite.enabled = false;
-		return sprite;
-	}
-
+	// A button the scene holds switched off.
 	static tk2dButton Button(string name)
 	{
 		tk2dButton button = Play.Scene(name).AddComponent<tk2dButton>();
@@ -29,7 +22,7 @@ public class MelonTests
 		}
 		for (int i = 1; i < 13; i++)
 		{
-			Hidden("hm" + i);
+			Play.Hidden("hm" + i);
 		}
 		tk2dButton next = Button("nextBtn");
 		Engine.Run(5f);
@@ -70,7 +63,7 @@ public class MelonTests
 		target.AddComponent<unloadingCollision>();
 		for (int i = 1; i < 13; i++)
 		{
-			Hidden("sm" + i, "melons");
+			Play.Hidden("sm" + i, "melons");
 		}
 		tk2dButton next = Button("nextBtn");
 		Engine.Run(7.6f);
@@ -114,7 +107,7 @@ public class MelonTests
 		}
 		for (int i = 1; i < 4; i++)
 		{
-			Hidden("closedBox" + i);
+			Play.Hidden("closedBox" + i);
 		}
 		tk2dButton next = Button("nextBtn");
 		Engine.Run(4.9f);

@@ -27,4 +27,10 @@ static class Play
 		o.tag = tag;
 		return o;
 	}
+
+	// A sprite the level's scene holds hidden until the game shows it.
+	public static void Hidden(string name, string tag = "Untagged")
+	{
+		Scene(name, tag).AddComponent<SpriteRenderer>().enabled = false;
+	}
 }
