@@ -10,7 +10,7 @@ public class tk2dCamera : Behaviour
 
 public class tk2dCameraResolutionOverride
 {
-	public enum AutoScaleMode { None, StretchToFit }
+	public enum AutoScaleMode { StretchToFit }
 
 	public AutoScaleMode autoScaleMode;
 }
