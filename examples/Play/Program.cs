@@ -17,7 +17,7 @@ public static class Program
 		("PlantRemoving", typeof(PlantRemovingScript)),
 		("LandBalancing", typeof(LandBalancingScript)),
 		("Lining", typeof(LiningScript)),
-		("WaterSystem", typeof(WaterSytemScript)),
+		("WaterSystem", typeof(WaterSystemScript)),
 		("Covering", typeof(CoveringScript)),
 		("Digging", typeof(DiggingScript)),
 		("TruckStart", typeof(TruckStartScript)),

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
-public class WaterSytemScript : MonoBehaviour {
+public class WaterSystemScript : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
