@@ -16,6 +16,8 @@ public class fadeIn : MonoBehaviour {
 			changeColorSprite(this.name, 1, 1, 1, getAlphaSprite(this.name) + 0.01f);
 			if (this.tag == "clouds") {
 				yield return new WaitForSeconds(0.02f);
+			} else {
+				yield return null;
 			}
 		}
 	}

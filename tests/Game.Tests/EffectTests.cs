@@ -16,7 +16,7 @@ public class EffectTests
 	}
 
 	[Fact]
-	public void FadeIn_ACloudStepsUpOverFramesAnythingElseAtOnce()
+	public void FadeIn_StepsUpOverFramesWhateverTheTag()
 	{
 		Engine.Reset();
 		GameObject cloud = Sprite("cloud1", "clouds", 0f);
@@ -24,15 +24,16 @@ public class EffectTests
 		cloud.AddComponent<fadeIn>();
 		other.AddComponent<fadeIn>();
 		Engine.Run(0.5f);
-		Assert.True(Alpha(other) >= 1f);
+		Assert.InRange(Alpha(other), 0.1f, 0.2f);
 		Assert.InRange(Alpha(cloud), 0.1f, 0.2f);
 		Engine.Run(3f);
+		Assert.True(Alpha(other) >= 1f);
 		Assert.True(Alpha(cloud) >= 1f);
 		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]
-	public void FadeOut_ACloudStepsDownOverFramesAnythingElseAtOnce()
+	public void FadeOut_StepsDownOverFramesWhateverTheTag()
 	{
 		Engine.Reset();
 		GameObject cloud = Sprite("cloud1", "clouds", 1f);
@@ -40,9 +41,10 @@ public class EffectTests
 		cloud.AddComponent<fadeOut>();
 		other.AddComponent<fadeOut>();
 		Engine.Run(0.5f);
-		Assert.True(Alpha(other) <= 0f);
+		Assert.InRange(Alpha(other), 0.8f, 0.9f);
 		Assert.InRange(Alpha(cloud), 0.8f, 0.9f);
 		Engine.Run(3f);
+		Assert.True(Alpha(other) <= 0f);
 		Assert.True(Alpha(cloud) <= 0f);
 		Assert.Empty(Engine.Errors);
 	}
