@@ -28,34 +28,22 @@ public class fadeIn : MonoBehaviour {
 	
 	//Returns Minimum X of sprite/object
 	float minX(string name){
-		GameObject ob = GameObject.Find (name);
-		float minXpos;
-		minXpos = ob.GetComponent<Renderer>().bounds.min.x;
-		return minXpos;
+		return GameObject.Find (name).GetComponent<Renderer>().bounds.min.x;
 	}
 	
 	//Returns minimum Y of sprite/object
 	float minY(string name){
-		GameObject ob = GameObject.Find (name);
-		float minYpos;
-		minYpos = ob.GetComponent<Renderer>().bounds.min.y;
-		return minYpos;
+		return GameObject.Find (name).GetComponent<Renderer>().bounds.min.y;
 	}
 	
 	//Returns Maximum X of sprite/object
 	float maxX(string name){
-		GameObject ob = GameObject.Find (name);
-		float maxXpos;
-		maxXpos = ob.GetComponent<Renderer>().bounds.max.x;
-		return maxXpos;
+		return GameObject.Find (name).GetComponent<Renderer>().bounds.max.x;
 	}
 	
 	//Returns Maximum Y of sprite/object
 	float maxY(string name){
-		GameObject ob = GameObject.Find (name);
-		float maxYpos;
-		maxYpos = ob.GetComponent<Renderer>().bounds.max.y;
-		return maxYpos;
+		return GameObject.Find (name).GetComponent<Renderer>().bounds.max.y;
 	}
 	
 	void addDownArrow(string name){
@@ -227,47 +215,33 @@ public class fadeIn : MonoBehaviour {
 	// Get the alpha value of the game object
 	 float getAlpha(string name){
 		
-		GameObject ob = GameObject.Find (name);
-		tk2dSprite s = ob.GetComponent<tk2dSprite> ();
-		float al = s.color.a;
-		return al;
+		return GameObject.Find (name).GetComponent<tk2dSprite> ().color.a;
 	}
 	
 	// Get the alpha value of the game object
 	 float getAlphaSprite(string name){
 		
-		GameObject ob = GameObject.Find (name);
-		SpriteRenderer s = ob.GetComponent<SpriteRenderer> ();
-		float al = s.color.a;
-		return al;
+		return GameObject.Find (name).GetComponent<SpriteRenderer> ().color.a;
 	}
 	
 	// GetX Position
 	 float getXPos(string name){
-		GameObject ob = GameObject.Find (name);
-		float x = ob.transform.localPosition.x;
-		return x;
+		return GameObject.Find (name).transform.localPosition.x;
 	}
 	
 	// GetX Scale
 	 float getXScale(string name){
-		GameObject ob = GameObject.Find (name);
-		float x = ob.transform.localScale.x;
-		return x;
+		return GameObject.Find (name).transform.localScale.x;
 	}
 	
 	// GetY Position
 	 float getYPos(string name){
-		GameObject ob = GameObject.Find (name);
-		float x = ob.transform.localPosition.y;
-		return x;
+		return GameObject.Find (name).transform.localPosition.y;
 	}
 	
 	// GetY Scale
 	 float getYScale(string name){
-		GameObject ob = GameObject.Find (name);
-		float x = ob.transform.localScale.y;
-		return x;
+		return GameObject.Find (name).transform.localScale.y;
 	}
 	
 	// Change sorting order of Game Object
