@@ -18,6 +18,7 @@ public class iTween : MonoBehaviour
 	Vector3 to;
 	float duration;
 	float elapsed;
+	float delay;
 	EaseType ease;
 	LoopType loop;
 	string onComplete;
@@ -95,6 +96,7 @@ public class iTween : MonoBehaviour
 		tween.to = to;
 		tween.duration = args.ContainsKey("speed") ? (to - tween.from).magnitude / Convert.ToSingle(args["speed"])
 			: args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+		tween.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
 		tween.ease = Parse(args["easetype"], EaseType.linear);
 		tween.loop = Parse(args["looptype"], LoopType.none);
 		tween.onComplete = (string)args["oncomplete"];
@@ -140,6 +142,13 @@ public class iTween : MonoBehaviour
 	{
 		if (paused)
 		{
+			return;
+		}
+		// delay: seconds before the tween starts, from where the object is then
+		if (delay > 0f)
+		{
+			delay -= Time.deltaTime;
+			from = Current();
 			return;
 		}
 		elapsed += Time.deltaTime;

@@ -149,6 +149,10 @@ public class TruckTests
 		Engine.Run(0.5f);
 		Assert.Equal(2f, truck.transform.localPosition.y, 1);
 		Assert.Equal(-3f, Camera.main.transform.position.x, 3);
+		Hold(GameObject.Find("goUp"), 1f);
+		float top = truck.transform.localPosition.y;
+		Engine.Run(0.5f);
+		Assert.Equal(top, truck.transform.localPosition.y);
 		Engine.Contact(truck, GameObject.Find("car5"));
 		float x = car1.transform.localPosition.x;
 		Engine.Run(1.5f);
@@ -221,7 +225,9 @@ public class TruckTests
 		GameObject truck = MiniGameScene();
 		Engine.Run(1f);
 		Engine.Contact(truck, Play.Scene("finishingLine"));
-		Engine.Run(3.5f);
+		Engine.Run(0.9f);
+		Assert.Equal(0f, GameObject.Find("nextBtn").transform.localPosition.y);
+		Engine.Run(2.6f);
 		Assert.True(GameManager.Instance.isFinished);
 		Assert.Contains("Finished", Engine.Log);
 		Assert.Equal(Vector3.zero, GameObject.Find("car1").transform.localScale);

@@ -40,19 +40,19 @@ public class JoystickControls : MonoBehaviour
 		GameObject.Find ("emptyTruck").transform.localRotation = Quaternion.Euler (0f, 0f, 0f);
 		if (gameObject.transform.name == "goRight") {
 			goRight = false;
-			goRight = goLeft = goUp = goDown = true;
+			goRight = goLeft = goUp = goDown = false;
 		}
 		if (gameObject.transform.name == "goLeft") {
 			goLeft = false;
-			goRight = goLeft = goUp = goDown = true;
+			goRight = goLeft = goUp = goDown = false;
 		}
 		if (gameObject.transform.name == "goDown") {
 			goDown = false;
-			goRight = goLeft = goUp = goDown = true;
+			goRight = goLeft = goUp = goDown = false;
 		}
 		if (gameObject.transform.name == "goUp") {
 			goUp = false;
-			goRight = goLeft = goUp = goDown = true;
+			goRight = goLeft = goUp = goDown = false;
 		}
 	}
 

@@ -384,6 +384,7 @@ public class MelonUnloadingScript : MonoBehaviour {
 			"y", yPos, 
 			"islocal", local, 
 			"speed", v, 
+			"delay", dt, 
 			"easetype", easetype, 
 			"looptype", looptype
 		));
@@ -408,6 +409,7 @@ public class MelonUnloadingScript : MonoBehaviour {
 			"y", yPos, 
 			"islocal", local, 
 			"time", t, 
+			"delay", dt, 
 			"easetype", easetype, 
 			"looptype", looptype
 		));
