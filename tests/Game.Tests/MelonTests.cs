@@ -228,6 +228,7 @@ public class MelonTests
 		Assert.True(next.enabled);
 		root.SendMessage("next");
 		Assert.Contains("Unity Ads: showing an ad", Engine.Log);
+		Assert.False(next.enabled);
 		Engine.Run(0.6f);
 		Assert.Equal(13, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);

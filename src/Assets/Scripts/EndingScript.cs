@@ -388,7 +388,7 @@ public class EndingScript : MonoBehaviour {
 
 	void movingWithDelayedSpeed(string nameOfGameObject, float xPos, float yPos, bool local, float v, float dt, string easetype, string looptype)
 	{
-		iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos, "y", yPos, "islocal", local, "speed", v, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos, "y", yPos, "islocal", local, "speed", v, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 
@@ -399,7 +399,7 @@ public class EndingScript : MonoBehaviour {
 	
 	void movingWithDelayedTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, float dt, string easetype, string looptype)
 	{
-		iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos, "y", yPos, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo(GameObject.Find(nameOfGameObject),iTween.Hash("x",xPos, "y", yPos, "islocal", local, "time", t, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 	void movingWithTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, string easetype, string looptype)

@@ -184,6 +184,7 @@ public class MarketScript : MonoBehaviour {
 	}
 
 	void next(){
+		buttonEnableDisable ("nextBtn", false);
 		playSound ("btnSound");
 		ShowAds.Instance.ShowUnityAd ();
 		Invoke ("nextAction", .5f);	
@@ -389,7 +390,7 @@ public class MarketScript : MonoBehaviour {
 	}
 
 	void movingWithDelayedSpeed(string nameOfGameObject, float xPos, float yPos, bool local, float v, float dt, string easetype, string looptype){
-		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 
 	void movingWithSpeed(string nameOfGameObject, float xPos, float yPos, bool local, float v, string easetype, string looptype){
@@ -397,7 +398,7 @@ public class MarketScript : MonoBehaviour {
 	}
 
 	void movingWithDelayedTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, float dt, string easetype, string looptype){
-		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (GameObject.Find (nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 
 	void movingWithTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, string easetype, string looptype){

@@ -338,7 +338,7 @@ public class fadeIn : MonoBehaviour {
 	// Change position of game object with speed and delay
 	 void movingWithDelayedSpeed(string nameOfGameObject, float xPos , float yPos, bool local , float v, float dt, string easetype, string looptype){
 		GameObject ob = GameObject.Find (nameOfGameObject);        
-		iTween.MoveTo (ob, iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (ob, iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 	// Change position of game object with speed
@@ -350,7 +350,7 @@ public class fadeIn : MonoBehaviour {
 	// Change position of game object with time and delay
 	 void movingWithDelayedTime(string nameOfGameObject, float xPos , float yPos, bool local , float t, float dt, string easetype, string looptype){
 		GameObject ob = GameObject.Find (nameOfGameObject);        
-		iTween.MoveTo (ob, iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (ob, iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 	// Change position of game object with time

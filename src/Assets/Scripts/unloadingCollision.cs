@@ -297,7 +297,7 @@ public class unloadingCollision : MonoBehaviour {
 		
 	void movingWithDelayedSpeed(string nameOfGameObject, float xPos, float yPos, bool local, float v, float dt, string easetype, string looptype)
 	{
-		iTween.MoveTo (GameObject.Find(nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (GameObject.Find(nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "speed", v, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 	void movingWithSpeed(string nameOfGameObject, float xPos, float yPos, bool local, float v, string easetype, string looptype)
@@ -307,7 +307,7 @@ public class unloadingCollision : MonoBehaviour {
 	
 	void movingWithDelayedTime(string nameOfGameObject, float xPos, float yPos, bool local, float t, float dt, string easetype, string looptype)
 	{
-		iTween.MoveTo (GameObject.Find(nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "easetype", easetype, "looptype", looptype));
+		iTween.MoveTo (GameObject.Find(nameOfGameObject), iTween.Hash ("x", xPos, "y", yPos, "islocal", local, "time", t, "delay", dt, "easetype", easetype, "looptype", looptype));
 	}
 	
 	
